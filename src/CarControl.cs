@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// The car on the road: drives forward along z, speeding up by the chosen car's acceleration to
+/// its top speed, and keeps the position and speed that the race scripts read.
+/// </summary>
+public class CarControl : MonoBehaviour {
+
+	public static Vector3 currentPostion;
+	public static float currentSpeed;
+
+	float maxSpeed;
+	float acceleration;
+
+	void Start () {
+		// Base plus engine level times step, as CarAttrUI shows them.
+		maxSpeed = CarConfig.carPropertys [GlobalVariable.carIndex].maxSpeed + GlobalVariable.currentCarModel.engineLevel * CarConfig.carPropertys [GlobalVariable.carIndex].upGradeSpeed;
+		acceleration = CarConfig.carPropertys [GlobalVariable.carIndex].acceleration + GlobalVariable.currentCarModel.engineLevel * CarConfig.carPropertys [GlobalVariable.carIndex].upGradeAcceleration;
+		currentSpeed = 0;
+		currentPostion = transform.position;
+	}
+
+	void FixedUpdate () {
+		currentSpeed = Mathf.Min (currentSpeed + acceleration * Time.deltaTime, maxSpeed);
+		transform.position = transform.position + new Vector3 (0, 0, currentSpeed * Time.deltaTime);
+		currentPostion = transform.position;
+	}
+}
