@@ -270,7 +270,7 @@ public class Host
 
     // ---- the player's commands ----
 
-    static GameObject Find(string path)
+    public static GameObject Find(string path)
     {
         string[] parts = path.Split(new[] { '/' }, 2);
         GameObject root = PlayerLoop.roots.FirstOrDefault(obj => obj.name == parts[0]);

@@ -88,7 +88,7 @@ public class SplashUI : MonoBehaviour {
 					model.rank= (i+1)+"";
 					// Score drops by 800 to 999 per rank, so the ten entries run from 10000 down
 					// to about 1000 and never go up.
-					model.score = 10000-i*Random.Range(800,1000);
+					model.score = i==0 ? 10000 : GlobalVariable.oilMode[i-1].score-Random.Range(800,1000);
 					model.user = "Guest"+(i+1);
 					model.icon = "null";
 					GlobalVariable.oilMode.Add(model);
