@@ -171,8 +171,8 @@ public class Host
         storeUI.store.transform.localScale = Vector3.zero;
         storeUI.store.AddComponent<StoreUIChild>();
         Button(storeUI.store, "Close", b => storeUI.CloseStore());
-        Column(storeUI.store, MoneyType.Dollar, "MoneyItem", Item(MoneyType.Dollar, 1000, 10, "10"), Item(MoneyType.FREE, AdMobInterface.FREE_COINS, 0, "Free"));
-        Column(storeUI.store, MoneyType.Gold, "GoldItem", Item(MoneyType.Gold, 0, 0, "$0.99", ProductName.Gold100), Item(MoneyType.Gold, 0, 0, "$4.99", ProductName.Gold550));
+        Column(storeUI.store, "Money", MoneyType.Dollar, "MoneyItem", Item(MoneyType.Dollar, 1000, 10, "10"), Item(MoneyType.FREE, AdMobInterface.FREE_COINS, 0, "Free"));
+        Column(storeUI.store, "Gold", MoneyType.Gold, "GoldItem", Item(MoneyType.Gold, 0, 0, "$0.99", ProductName.Gold100), Item(MoneyType.Gold, 0, 0, "$4.99", ProductName.Gold550));
 
         MoneyChangeTipsUI tips = Node<MoneyChangeTipsUI>(root, "MoneyTips");
         tips.animVector = new[] { new Vector3(-40, 0, 0), new Vector3(0, 30, 0), new Vector3(40, 0, 0) };
@@ -196,9 +196,9 @@ public class Host
         };
     }
 
-    void Column(GameObject store, MoneyType type, string itemName, Action<GameObject, string> first, Action<GameObject, string> second)
+    void Column(GameObject store, string name, MoneyType type, string itemName, Action<GameObject, string> first, Action<GameObject, string> second)
     {
-        ProductUI column = Node<ProductUI>(store, type.ToString());
+        ProductUI column = Node<ProductUI>(store, name);
         column.type = type;
         column.upBtn = Button(column.gameObject, "Up", column.BtnClick, false);
         column.downBtn = Button(column.gameObject, "Down", column.BtnClick);
