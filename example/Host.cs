@@ -34,12 +34,21 @@ public class Host
             root.SetActive(true);
         ProductConfig.RequestPrices();
         PlayerLoop.Step(PlayerLoop.fixedDeltaTime);
+        output.WriteLine(Balance());
+    }
+
+    /// <summary>What the money and gold counters, which are not in this code, would show.</summary>
+    static string Balance()
+    {
+        return "money " + GlobalVariable.player.money + ", gold " + GlobalVariable.player.gold;
     }
 
     void Print(GameEvent gameEvent)
     {
         object target = gameEvent.target is Component ? gameEvent.target.GetType().Name : gameEvent.target;
         output.WriteLine("event " + gameEvent.eventType + " " + gameEvent.eventParams + " from " + target);
+        if (gameEvent.eventType.EndsWith("_change"))
+            output.WriteLine(Balance());
     }
 
     // ---- the scene ----
