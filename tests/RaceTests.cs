@@ -40,6 +40,7 @@ public class RaceTests : GameTest
         Assert.False(Sent("effect_sound EngineStart from StartGameUI"));
         Do("wait 1.2");
         Assert.True(Sent("effect_sound EngineStart from StartGameUI"));
+        Assert.False(Find("Race/MainCamera").GetComponent<Animator>().enabled);
         Assert.Equal("Ready", Text("Race/StartText"));
         Assert.True(Sent("effect_sound Ready from StartGameUI"));
         Do("wait 1.1");
