@@ -147,7 +147,7 @@ namespace UnityEngine
             GameObject copy = CloneTree(original, null, map);
             foreach (KeyValuePair<object, object> pair in map.ToArray())
             {
-                if (!(pair.Key is Behaviour) || pair.Key is Transform)
+                if (!(pair.Key is Behaviour))
                     continue;
                 ((Behaviour)pair.Value).isEnabled = ((Behaviour)pair.Key).isEnabled;
                 for (Type type = pair.Key.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour); type = type.BaseType)
