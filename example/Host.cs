@@ -22,14 +22,20 @@ public class Host
 
     readonly TextWriter output;
     readonly Dictionary<GameObject, Action> buttons = new Dictionary<GameObject, Action>();
+    readonly GameObject garage;
+    readonly GameObject race;
+    bool opened;
 
     public Host(TextWriter output)
     {
         this.output = output;
         foreach (string name in printedEvents)
             GameEventHelper.dispatcher.addEventListener(name, Print);
+        GameEventHelper.dispatcher.addEventListener("homepage_skip", Open);
         GameDataManger.InitData();
-        List<GameObject> roots = new List<GameObject> { Home(), Garage(), Stage(), Store(), Race() };
+        List<GameObject> roots = new List<GameObject> { Home(), Stage(), Store() };
+        garage = Garage();
+        race = Race();
         foreach (GameObject root in roots)
             root.SetActive(true);
         ProductConfig.RequestPrices();
@@ -49,6 +55,21 @@ public class Host
         output.WriteLine("event " + gameEvent.eventType + " " + gameEvent.eventParams + " from " + target);
         if (gameEvent.eventType.EndsWith("_change"))
             output.WriteLine(Balance());
+    }
+
+    /// <summary>Goes where the home screen or the stage picker sends the player, as the part of the
+    /// game that switches screens would: the garage opens, or the race starts with the time
+    /// stopped until the countdown's Go. What is open stays open; what opens starts on the frame
+    /// after the command.</summary>
+    void Open(GameEvent gameEvent)
+    {
+        GameObject screen = "Carport".Equals(gameEvent.eventParams) ? garage : "Play".Equals(gameEvent.eventParams) ? race : null;
+        if (screen == null || screen.activeSelf)
+            return;
+        if (screen == race)
+            Time.timeScale = 0;
+        screen.SetActive(true);
+        opened = true;
     }
 
     // ---- the scene ----
@@ -311,10 +332,12 @@ public class Host
         switch (words[0] + "/" + words.Length)
         {
             case "click/2":
-                if (obj != null && buttons.ContainsKey(obj))
-                    buttons[obj]();
-                else
+                if (obj == null || !buttons.ContainsKey(obj))
                     output.WriteLine("no button at " + words[1]);
+                else if (!Shown(obj))
+                    output.WriteLine("the button at " + words[1] + " is not shown");
+                else
+                    buttons[obj]();
                 break;
             case "drag/5":
                 float[] p = words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
@@ -349,6 +372,18 @@ public class Host
         if (Application.openedURL != null)
             output.WriteLine("open " + Application.openedURL);
         Application.openedURL = null;
+        if (opened)
+            PlayerLoop.Step(PlayerLoop.fixedDeltaTime);
+        opened = false;
+    }
+
+    /// <summary>Whether the screen shows the object: active, and under nothing scaled to zero.</summary>
+    static bool Shown(GameObject obj)
+    {
+        for (Transform t = obj.transform; t != null; t = t.parent)
+            if (t.localScale.x == 0 || t.localScale.y == 0)
+                return false;
+        return obj.activeInHierarchy;
     }
 
     void Set(string member, string value)

@@ -74,10 +74,10 @@ public abstract class GameTest : IDisposable
         Do(commands);
     }
 
-    protected void Restart()
+    protected void Restart(params string[] commands)
     {
         Reset();
-        Start();
+        Start(commands);
     }
 
     protected void Do(params string[] commands)

@@ -16,8 +16,7 @@ public class GarageTests : GameTest
     [Fact]
     public void CarsLineUpAroundTheChosenOneAndSlide()
     {
-        GlobalVariable.carIndex = 1;
-        Start();
+        Start("set GlobalVariable.carIndex 1", "click Home/Start");
         Assert.Equal(new Vector3(4240, 85, -588), Find("Garage/Cars/Car0").transform.localPosition);
         Assert.Equal(new Vector3(5240, 85, -588), Find("Garage/Cars/Car1").transform.localPosition);
         Assert.Equal(new Vector3(6240, 85, -588), Find("Garage/Cars/Car2").transform.localPosition);
@@ -34,7 +33,7 @@ public class GarageTests : GameTest
     [Fact]
     public void AttrShowsTheStatsTheLockAndTheNextLevel()
     {
-        Start();
+        Start("click Home/Start");
         Assert.Equal("60", Text("Garage/Attr/Speed"));
         Assert.Equal("60", Text("Garage/Attr/Acceleration"));
         Assert.Equal("40", Text("Garage/Attr/Brake"));
@@ -68,7 +67,10 @@ public class GarageTests : GameTest
     [Fact]
     public void FreeVideoUnlocksThePoliceCar()
     {
-        Start("set GlobalVariable.carIndex 1", "event carport_upgrade", "click Garage/Attr/FreeGetBtn");
+        Start("click Home/Start", "click Garage/Attr/FreeGetBtn");
+        Assert.Contains("the button at Garage/Attr/FreeGetBtn is not shown", output.ToString());
+        Assert.Equal(0, GlobalVariable.carModels[1].status);
+        Do("set GlobalVariable.carIndex 1", "event carport_upgrade", "click Garage/Attr/FreeGetBtn");
         Assert.Equal(1, GlobalVariable.carModels[1].status);
         Assert.True(Active("Garage/Attr/StartBtn"));
         Assert.False(Active("Garage/Attr/UnlockBtn"));
@@ -85,9 +87,9 @@ public class GarageTests : GameTest
     public void UpgradeChargesRaisesSavesAndRedraws(string panel, int price, bool gold)
     {
         string upGrade = "click Garage/" + panel + "/UpGrade";
-        Start(upGrade);
+        Start("click Home/Start", upGrade);
         Assert.True(Sent((gold ? "gold_change" : "money_change") + "  from CarUpdateDesc" + panel + "UI"));
-        Restart();
+        Restart("click Home/Start");
         Assert.Equal(gold ? 10 - price : 1000 - price, Balance(gold));
         Assert.Equal("1", Text("Garage/" + panel + "/Level"));
         Assert.Equal("2", Text("Garage/" + panel + "/UpdateLv"));
@@ -108,12 +110,15 @@ public class GarageTests : GameTest
         Assert.True(Active("Garage/" + panel + "/Max"));
         Assert.False(Active("Garage/" + panel + "/UpGrade"));
         Assert.False(Find("Garage/" + panel + "/UpdateLv").GetComponent<UILabel>().enabled);
+        Do(upGrade);
+        Assert.EndsWith("the button at Garage/" + panel + "/UpGrade is not shown\n", output.ToString());
     }
 
     [Fact]
     public void NitroIsInstalledForCashThenLevelled()
     {
-        Start();
+        Start("click Home/Start", "click Garage/N2o/UpGrade");
+        Assert.Equal(10, GlobalVariable.player.gold);
         Assert.True(Active("Garage/N2o/Install"));
         Assert.False(Active("Garage/N2o/UpGrade"));
         Assert.Equal("x 500", Text("Garage/N2o/Install/Money"));
@@ -140,7 +145,7 @@ public class GarageTests : GameTest
     [Fact]
     public void LevelPipsShowTheLevelsAndNitroOnlyOnceInstalled()
     {
-        Start();
+        Start("click Home/Start");
         GlobalVariable.currentCarModel.engineLevel = 2;
         Do("event carport_upgrade");
         Assert.True(Find("Garage/EngineLevel/Pip1/Value").GetComponent<UISprite>().enabled);
@@ -158,12 +163,10 @@ public class GarageTests : GameTest
     [Fact]
     public void AttrLocationFollowsTheLanguage()
     {
-        Start();
+        Start("click Home/Start");
         Assert.True(Active("Garage/Location/EnObj"));
         Assert.False(Active("Garage/Location/CnObj"));
-        Reset();
-        Localization.language = "Chinese";
-        Start();
+        Restart("set Localization.language Chinese", "click Home/Start");
         Assert.True(Active("Garage/Location/CnObj"));
         Assert.False(Active("Garage/Location/EnObj"));
     }

@@ -4,6 +4,14 @@ using Xunit;
 
 public class RaceTests : GameTest
 {
+    /// <summary>Starts the race from the stage picker and runs it to the countdown's Go, when the time
+    /// starts, then runs the commands.</summary>
+    void Race(params string[] commands)
+    {
+        Start("click Stage/Play", "wait 7.42");
+        Do(commands);
+    }
+
     static Vector3 Position(string path)
     {
         return Find(path).transform.localPosition;
@@ -13,11 +21,10 @@ public class RaceTests : GameTest
     public void CarMangerPutsTheChosenCarOnTheRoad()
     {
         Start();
+        Assert.Null(Find("PlayerCar0"));
+        Do("click Stage/Play");
         Assert.NotNull(Find("PlayerCar0"));
-        Reset();
-        GlobalVariable.carIndex = 2;
-        GlobalVariable.currentModel = GameModel.Multiplayer;
-        Start();
+        Restart("set GlobalVariable.currentModel Multiplayer", "set GlobalVariable.lastCarIndex 2", "click Home/QuickStart");
         Assert.Null(Find("PlayerCar0"));
         Assert.Equal(2.8f, Position("PlayerCar2").x);
     }
@@ -25,18 +32,18 @@ public class RaceTests : GameTest
     [Fact]
     public void CarDrivesToItsTopSpeedWithTheBackdropAhead()
     {
-        PlayerPrefs.SetInt("EngineLevel0", 2);
-        Start("wait 8");
+        Start("click Home/Start", "set GlobalVariable.carIndex 1", "event carport_upgrade", "click Garage/Attr/FreeGetBtn", "click Stage/Play", "wait 7.46");
+        Assert.Equal("180.0", Text("Race/Time"));
+        Do("wait 6");
         Assert.Equal("80", Text("Race/Speed"));
-        Assert.InRange(Position("Race/Background").z - Position("PlayerCar0").z, 39, 40);
+        Assert.InRange(Position("Race/Background").z - Position("PlayerCar1").z, 39, 40);
         Assert.Equal(7.5f, Position("Race/Background").y);
     }
 
     [Fact]
     public void CountdownThenReadyGoAndTheRaceStarts()
     {
-        Time.timeScale = 0;
-        Start("wait 4.1");
+        Start("click Stage/Play", "wait 4.1");
         Assert.False(Sent("effect_sound EngineStart from StartGameUI"));
         Do("wait 1.2");
         Assert.True(Sent("effect_sound EngineStart from StartGameUI"));
@@ -54,10 +61,8 @@ public class RaceTests : GameTest
         Do("wait 0.5");
         Assert.True(Sent("GameStart  from StartGameUI"));
 
-        Reset();
-        GlobalVariable.isNewbie = true;
         Forget();
-        Start("wait 9");
+        Restart("set GlobalVariable.isNewbie True", "click Home/Start", "wait 9");
         Assert.True(Sent("engine_sound Play from StartGameUI"));
         Assert.False(Sent("GameStart  from StartGameUI"));
     }
@@ -65,7 +70,7 @@ public class RaceTests : GameTest
     [Fact]
     public void GameStartSlidesThePanelsInAndGoldPickupsAreSaved()
     {
-        Start("event GameStart", "wait 0.5");
+        Race("event GameStart", "wait 0.5");
         Assert.Equal(Vector3.zero, Position("Race/Mode/LeftBottom"));
         Assert.Equal(Vector3.one, Find("Race/Mode/Btn").transform.localScale);
         Assert.False(Sent("bgm_status Play from StartGameModeUI"));
@@ -88,7 +93,7 @@ public class RaceTests : GameTest
     [Fact]
     public void ClockRunsDownGainsTimeAndEndsTheRace()
     {
-        Start("wait 10");
+        Race("wait 10");
         Assert.Equal("170.0", Text("Race/Time"));
         Do("event time_recovery", "wait 0.26");
         Assert.InRange(Find("Race/Time").GetComponent<UILabel>().color.g, 0, 0.2f);
@@ -108,7 +113,7 @@ public class RaceTests : GameTest
     [Fact]
     public void SuspectCatchesArePaidAtGameOver()
     {
-        Start("event suspect_init", "event suspect_hp 30");
+        Race("event suspect_init", "event suspect_hp 30");
         Assert.Equal("70%", Text("Race/SuspectHp/Label"));
         Assert.Equal(0.7f, Find("Race/SuspectHp").GetComponent<UIProgressBar>().value, 3);
         Do("event suspect_hp 80", "event suspect_init", "event suspect_hp 100");
@@ -123,7 +128,7 @@ public class RaceTests : GameTest
     [Fact]
     public void DifficultyRisesAfterThirtySecondsThenEveryInterval()
     {
-        Start("wait 29.9");
+        Race("wait 29.9");
         Assert.Equal(0, GlobalVariable.carCountLevel);
         Do("wait 0.2");
         Assert.Equal(1, GlobalVariable.carCountLevel);
@@ -141,7 +146,7 @@ public class RaceTests : GameTest
     [Fact]
     public void ItemsAppearAheadOfTheCarInALane()
     {
-        Start("wait " + (Constant.GOLD_REFRESH_TIME + 0.1f));
+        Race("wait " + (Constant.GOLD_REFRESH_TIME + 0.1f));
         GameObject gold = Find("Gold");
         Assert.Contains(gold.transform.position.x, new[] { -3, -1, 1, 2.8f });
         Assert.InRange(gold.transform.position.z - CarControl.currentPostion.z, 290, 300);
@@ -155,7 +160,7 @@ public class RaceTests : GameTest
     [Fact]
     public void HudTipsAreLocalizedAndColoured()
     {
-        Start("event car_info_tips 50 HpAdd", "event car_info_tips 20 OilAdd", "event car_info_tips 15 Time", "event car_info_tips 9 Nitro");
+        Race("event car_info_tips 50 HpAdd", "event car_info_tips 20 OilAdd", "event car_info_tips 15 Time", "event car_info_tips 9 Nitro");
         Assert.Contains("\"HP + 50\" " + Color.green, Find("Race/Hud/Hp").GetComponent<HUDText>().ToString());
         Assert.Contains("\"Oil + 20\" " + Color.yellow, Find("Race/Hud/Oil").GetComponent<HUDText>().ToString());
         Assert.Contains("\"Time + 15\" " + Color.cyan, Find("Race/Hud/Oil").GetComponent<HUDText>().ToString());
@@ -168,7 +173,7 @@ public class RaceTests : GameTest
     [Fact]
     public void MessageTipsShowTheIconAndCloseAfterTheLastOne()
     {
-        Start("event game_message_tips 5 Gold", "wait 0.2");
+        Race("event game_message_tips 5 Gold", "wait 0.2");
         Assert.Equal("store_jt_1", Sprite("Race/Tips/Icon"));
         Assert.Equal("+5", Text("Race/Tips/Number"));
         Assert.Equal(Vector3.one, Find("Race/Tips").transform.localScale);
@@ -184,7 +189,7 @@ public class RaceTests : GameTest
     [Fact]
     public void EffectSoundsPlayOnAnIdleSourceOnlyWithSoundOn()
     {
-        Start("event effect_sound Go", "event effect_sound Ready");
+        Race("wait 1.1", "event effect_sound Go", "event effect_sound Ready");
         AudioSource[] sources = Find("Race/Sounds").GetComponent<EffectSoundManger>().effectSource;
         Assert.Equal("go", sources[0].clip.name);
         Assert.Equal("ready", sources[1].clip.name);
@@ -196,7 +201,7 @@ public class RaceTests : GameTest
     [Fact]
     public void EngineSoundPitchesWithTheSpeedAndPausesAndReplays()
     {
-        Start("wait 8");
+        Race("wait 8");
         AudioSource engine = Find("Race/EngineSound/EngineSource").GetComponent<AudioSource>();
         Assert.True(engine.isPlaying);
         Assert.Equal(1.6f, engine.pitch, 3);
@@ -209,7 +214,7 @@ public class RaceTests : GameTest
     [Fact]
     public void LostNetworkShowsTheDialogOnceAndPauses()
     {
-        Start("wait 5");
+        Race("wait 5");
         Assert.False(Sent("show_dialog netError from CheckNetwork"));
         Do("set Application.internetReachability NotReachable", "wait 1");
         Assert.True(Sent("show_dialog netError from CheckNetwork"));
@@ -223,12 +228,10 @@ public class RaceTests : GameTest
     [Fact]
     public void ControlFollowsTouchOrGravity()
     {
-        Start();
+        Start("click Stage/Play");
         Assert.True(Active("Race/Control/Gravity"));
         Assert.False(Active("Race/Control/Touch"));
-        Reset();
-        GlobalVariable.isTouch = true;
-        Start();
+        Restart("set GlobalVariable.isTouch True", "click Stage/Play");
         Assert.True(Active("Race/Control/Touch"));
         Assert.False(Active("Race/Control/Gravity"));
     }
@@ -236,7 +239,7 @@ public class RaceTests : GameTest
     [Fact]
     public void NameLabelStaysOverItsObject()
     {
-        Start("wait 0.1");
+        Race("wait 0.1");
         Assert.Equal("(0, -4, 70)", Position("Race/SuspectName").ToString());
         Find("Race/Suspect").transform.localPosition = new Vector3(2, 1, 60);
         Do("wait 0.1");
@@ -246,7 +249,7 @@ public class RaceTests : GameTest
     [Fact]
     public void MapScalesByTheStretchOnAllAxes()
     {
-        Start();
+        Start("click Stage/Play");
         Assert.Equal(new Vector3(1.25f, 1.25f, 1.25f), Find("Race/Map").transform.localScale);
     }
 }

@@ -52,10 +52,10 @@ public class StageTests : GameTest
     [Fact]
     public void PlayStartsTheCentredStage()
     {
-        Start("click Stage/Right", "click Stage/Play");
-        Assert.Equal(1, GlobalVariable.sceneIndex);
+        Start("click Home/Test", "click Stage/Right", "click Stage/Right", "click Stage/Unlock", "click Stage/Play");
+        Assert.Equal(2, GlobalVariable.sceneIndex);
         Assert.True(Sent("homepage_skip Play from StageUI"));
         Restart();
-        Assert.Equal(1, GlobalVariable.sceneIndex);
+        Assert.Equal(2, GlobalVariable.sceneIndex);
     }
 }

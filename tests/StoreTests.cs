@@ -25,7 +25,7 @@ public class StoreTests : GameTest
     [Fact]
     public void ColumnsPageByButtonsAndBySwipesInTheirBand()
     {
-        Start("click Store/Panel/Money/Down", "wait 0.4");
+        Start("event show_store", "wait 0.4", "click Store/Panel/Money/Down", "wait 0.4");
         Assert.Equal(new Vector3(0, 390, 0), Find("Store/Panel/Money/MoneyItem1").transform.localPosition);
         Assert.True(Active("Store/Panel/Money/Up"));
         Assert.False(Active("Store/Panel/Money/Down"));
@@ -45,7 +45,9 @@ public class StoreTests : GameTest
     [Fact]
     public void DollarItemPaysGoldForCashAfterTheCoins()
     {
-        Start("click Store/Panel/Money/MoneyItem1", "wait 1");
+        Start("click Store/Panel/Money/MoneyItem1");
+        Assert.Contains("the button at Store/Panel/Money/MoneyItem1 is not shown", output.ToString());
+        Do("event show_store", "wait 0.4", "click Store/Panel/Money/MoneyItem1", "wait 1");
         Assert.Equal(1000, GlobalVariable.player.money);
         Do("wait 0.2");
         Assert.Equal(2000, GlobalVariable.player.money);
@@ -53,7 +55,7 @@ public class StoreTests : GameTest
 
         Do("click Store/Panel/Money/MoneyItem1");
         Assert.True(Sent("effect_sound NoMoney from ProductItemUI"));
-        Assert.Contains("\"Not enough gold\"", Find("Race/Hud/Message").GetComponent<HUDText>().ToString());
+        Assert.True(Sent("car_info_tips Not enough gold from GameOver"));
         Do("wait 1.2");
         Assert.Equal(2000, GlobalVariable.player.money);
     }
@@ -61,12 +63,12 @@ public class StoreTests : GameTest
     [Fact]
     public void GoldItemIsCreditedOnlyWhenTheStorePays()
     {
-        Start("event show_store", "click Store/Panel/Gold/GoldItem1", "wait 1.2", "click Store/Panel/Close", "wait 0.4");
+        Start("event show_store", "wait 0.4", "click Store/Panel/Gold/GoldItem1", "wait 1.2", "click Store/Panel/Close", "wait 0.4");
         Assert.Equal(10, GlobalVariable.player.gold);
         Assert.False(Active("Store/BlackBg"));
 
         AppStore.answer = PayAnswer.Paid;
-        Do("event show_store", "click Store/Panel/Gold/GoldItem2", "click Store/Panel/Close", "wait 0.4");
+        Do("event show_store", "wait 0.4", "click Store/Panel/Gold/GoldItem2", "click Store/Panel/Close", "wait 0.4");
         Assert.True(Active("Store/BlackBg"));
         Do("wait 1");
         Assert.Equal(560, GlobalVariable.player.gold);
@@ -77,7 +79,7 @@ public class StoreTests : GameTest
     [Fact]
     public void FreeItemCreditsTheVideoReward()
     {
-        Start("click Store/Panel/Money/MoneyItem2");
+        Start("event show_store", "wait 0.4", "click Store/Panel/Money/MoneyItem2");
         Assert.Equal(1000 + AdMobInterface.FREE_COINS, GlobalVariable.player.money);
     }
 
@@ -94,7 +96,7 @@ public class StoreTests : GameTest
     [Fact]
     public void CoinsFlyToTheCounterOfTheCurrencyBought()
     {
-        Start("click Store/Panel/Money/MoneyItem1", "wait 1.1");
+        Start("event show_store", "wait 0.4", "click Store/Panel/Money/MoneyItem1", "wait 1.1");
         GameObject[] coins = Find("Store/MoneyTips").transform.GetChildren().Select(child => child.gameObject).ToArray();
         Assert.Equal(3, coins.Length);
         Assert.All(coins, coin => Assert.Equal(new Vector3(-210, 250, 0), coin.transform.localPosition));
