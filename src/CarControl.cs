@@ -14,8 +14,9 @@ public class CarControl : MonoBehaviour {
 
 	void Start () {
 		// Base plus engine level times step, as CarAttrUI shows them.
-		maxSpeed = CarConfig.carPropertys [GlobalVariable.carIndex].maxSpeed + GlobalVariable.currentCarModel.engineLevel * CarConfig.carPropertys [GlobalVariable.carIndex].upGradeSpeed;
-		acceleration = CarConfig.carPropertys [GlobalVariable.carIndex].acceleration + GlobalVariable.currentCarModel.engineLevel * CarConfig.carPropertys [GlobalVariable.carIndex].upGradeAcceleration;
+		CarProperty property = CarConfig.carPropertys [GlobalVariable.carIndex];
+		maxSpeed = property.maxSpeed + GlobalVariable.currentCarModel.engineLevel * property.upGradeSpeed;
+		acceleration = property.acceleration + GlobalVariable.currentCarModel.engineLevel * property.upGradeAcceleration;
 		currentSpeed = 0;
 		currentPostion = transform.position;
 	}
