@@ -25,7 +25,7 @@ public class Name : MonoBehaviour
         //开始进行坐标转换  
         Vector3 pos2 = Camera.main.WorldToScreenPoint(obj.transform.position);
         Vector3 t = mUICamera.ScreenToWorldPoint(pos2);
-        transform.localPosition = t;
-        transform.localRotation = mUICamera.transform.rotation;
+        transform.position = t;
+        transform.rotation = mUICamera.transform.rotation;
     }
 }

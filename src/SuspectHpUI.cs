@@ -9,6 +9,8 @@ public class SuspectHpUI : MonoBehaviour {
 	private int num;
 
 	void Awake(){
+		hpProgress = gameObject.GetComponent<UIProgressBar> ();
+		numValue = transform.Find ("Label").GetComponent<UILabel> ();
 		// Suspect events may arrive before Start, so every listener is added in Awake.
 		GameEventHelper.dispatcher.addEventListener ("suspect_hp", ReductionSuspectHp);
 		GameEventHelper.dispatcher.addEventListener ("suspect_init", HpInit);
@@ -17,8 +19,6 @@ public class SuspectHpUI : MonoBehaviour {
 
 
 	void Start () {
-		hpProgress = gameObject.GetComponent<UIProgressBar> ();
-		numValue = transform.Find ("Label").GetComponent<UILabel> ();
 	}
 
 	void Update () {

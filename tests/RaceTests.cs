@@ -113,7 +113,11 @@ public class RaceTests : GameTest
     [Fact]
     public void SuspectCatchesArePaidAtGameOver()
     {
-        Race("event suspect_init", "event suspect_hp 30");
+        Start();
+        Find("Race").SetActive(true);
+        Do("event suspect_init");
+        Assert.Equal("100%", Text("Race/SuspectHp/Label"));
+        Restart("click Stage/Play", "wait 7.42", "event suspect_init", "event suspect_hp 30");
         Assert.Equal("70%", Text("Race/SuspectHp/Label"));
         Assert.Equal(0.7f, Find("Race/SuspectHp").GetComponent<UIProgressBar>().value, 3);
         Do("event suspect_hp 80", "event suspect_init", "event suspect_hp 100");
@@ -244,6 +248,11 @@ public class RaceTests : GameTest
         Find("Race/Suspect").transform.localPosition = new Vector3(2, 1, 60);
         Do("wait 0.1");
         Assert.Equal("(2, -4, 70)", Position("Race/SuspectName").ToString());
+        Transform uiRoot = new GameObject("UIRoot").transform;
+        uiRoot.localPosition = new Vector3(100, 0, 0);
+        Find("Race/SuspectName").transform.parent = uiRoot;
+        Do("wait 0.1");
+        Assert.Equal("(2, -4, 70)", uiRoot.Find("SuspectName").position.ToString());
     }
 
     [Fact]
