@@ -117,7 +117,8 @@ public class RaceTests : GameTest
         Find("Race").SetActive(true);
         Do("event suspect_init");
         Assert.Equal("100%", Text("Race/SuspectHp/Label"));
-        Restart("click Stage/Play", "wait 7.42", "event suspect_init", "event suspect_hp 30");
+        Reset();
+        Race("event suspect_init", "event suspect_hp 30");
         Assert.Equal("70%", Text("Race/SuspectHp/Label"));
         Assert.Equal(0.7f, Find("Race/SuspectHp").GetComponent<UIProgressBar>().value, 3);
         Do("event suspect_hp 80", "event suspect_init", "event suspect_hp 100");
