@@ -18,7 +18,10 @@ public static class Localization
             string[] lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Localization.csv"));
             languages = lines[0].Split(',');
             for (int i = 1; i < lines.Length; i++)
-                texts[lines[i].Split(',')[0]] = lines[i].Split(',');
+            {
+                string[] cells = lines[i].Split(',');
+                texts[cells[0]] = cells;
+            }
         }
         string[] row;
         int column = Array.IndexOf(languages, language);
