@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Security.AccessControl;
 using Random = UnityEngine.Random;
 
 /// <summary>
