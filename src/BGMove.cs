@@ -17,6 +17,6 @@ public class BGMove : MonoBehaviour
     void FixedUpdate()
     {
         // Stays 40 units ahead of the car along z, with x and height fixed.
-        transform.position = new Vector3(0, 7.5f, CarControl.currentPostion.z + 40);
+        transform.position = new Vector3(0, 7.5f, CarControl.currentPosition.z + 40);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CarControl : MonoBehaviour {
 
-	public static Vector3 currentPostion;
+	public static Vector3 currentPosition;
 	public static float currentSpeed;
 
 	float maxSpeed;
@@ -18,12 +18,12 @@ public class CarControl : MonoBehaviour {
 		maxSpeed = property.maxSpeed + GlobalVariable.currentCarModel.engineLevel * property.upGradeSpeed;
 		acceleration = property.acceleration + GlobalVariable.currentCarModel.engineLevel * property.upGradeAcceleration;
 		currentSpeed = 0;
-		currentPostion = transform.position;
+		currentPosition = transform.position;
 	}
 
 	void FixedUpdate () {
 		currentSpeed = Mathf.Min (currentSpeed + acceleration * Time.deltaTime, maxSpeed);
 		transform.position = transform.position + new Vector3 (0, 0, currentSpeed * Time.deltaTime);
-		currentPostion = transform.position;
+		currentPosition = transform.position;
 	}
 }

@@ -16,7 +16,7 @@ public class CarManger : MonoBehaviour
     }
 
     /// <summary>
-    /// Spawns the selected car prefab. In multiplayer it starts at x = multiplayerInitPostionX[3]
+    /// Spawns the selected car prefab. In multiplayer it starts at x = multiplayerInitPositionX[3]
     /// with the prefab's rotation; otherwise it keeps the prefab's own pose.
     /// </summary>
     void Init()
@@ -27,7 +27,7 @@ public class CarManger : MonoBehaviour
         }
         else
         {
-            Instantiate(car[GlobalVariable.carIndex], new Vector3(GlobalVariable.multiplayerInitPostionX[3],0,0), car[GlobalVariable.carIndex].transform.rotation);
+            Instantiate(car[GlobalVariable.carIndex], new Vector3(GlobalVariable.multiplayerInitPositionX[3],0,0), car[GlobalVariable.carIndex].transform.rotation);
         }
     }
 }

@@ -5,7 +5,7 @@ public class EngineSound : MonoBehaviour
 
     public AudioSource engineSource;
 
-    bool isplay;
+    bool isPlay;
 
     float maxSpeed;
 
@@ -33,13 +33,13 @@ public class EngineSound : MonoBehaviour
             // is 1.6, at rest 0.6.
             float speed = CarControl.currentSpeed / maxSpeed;
             engineSource.pitch = 0.6f + speed;
-            // Play is started once after "Play" or "Replay"; isplay is never reset here, so later
+            // Play is started once after "Play" or "Replay"; isPlay is never reset here, so later
             // restarts go through the "Replay" branch.
-            if (!isplay)
+            if (!isPlay)
             {
                 engineSource.Stop();
                 engineSource.Play();
-                isplay = true;
+                isPlay = true;
             }
         }
     }

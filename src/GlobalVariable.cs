@@ -14,7 +14,7 @@ public class GlobalVariable
     public static int sceneIndex;
     public static GameModel currentModel;
     public static bool isNewbie;
-    public static int mutliModeVaule;
+    public static int multiModeValue;
     public static bool isQuickPlayFunny;
     public static bool isFront;
     public static bool isDialogShow;
@@ -28,7 +28,7 @@ public class GlobalVariable
     public static int carCountLevel;
     public static int carTurnDifficultyLevel;
     //多人模式四条车道的位置
-    public static float[] multiplayerInitPostionX = new float[] { -3, -1, 1, 2.8f };
+    public static float[] multiplayerInitPositionX = new float[] { -3, -1, 1, 2.8f };
     //商店的价格，"paycode|price"
     public static List<string> productList = new List<string>();
     public static List<RankModel> oilMode = new List<RankModel>();

@@ -50,22 +50,22 @@ public class ItemsManger : MonoBehaviour {
         {
             // Spawning 300 units ahead of the car places the pickup out of view on the road before
             // the car reaches it.
-            Instantiate(smallOil, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPostion.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
+            Instantiate(smallOil, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPosition.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
         }
         //%10创建医药箱
         else if (random >= 80 && random < 90)
         {
-            Instantiate(hpBox, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPostion.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
+            Instantiate(hpBox, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPosition.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
         }
         //%10创建大油桶
         else
         {
-            Instantiate(bigOil, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPostion.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
+            Instantiate(bigOil, new Vector3(itemX[Random.Range(0, itemX.Length)], 0.25f, CarControl.currentPosition.z + 300), Quaternion.Euler(new Vector3(-90, -180, 0)));
         }
     }
 
     void CreateGold()
     {
-        Instantiate(gold, new Vector3(itemX[Random.Range(0, itemX.Length)], 0, CarControl.currentPostion.z + 300), Quaternion.Euler(Vector3.zero));
+        Instantiate(gold, new Vector3(itemX[Random.Range(0, itemX.Length)], 0, CarControl.currentPosition.z + 300), Quaternion.Euler(Vector3.zero));
     }
 }

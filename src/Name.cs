@@ -23,9 +23,8 @@ public class Name : MonoBehaviour
     void LateUpdate()
     {
         //开始进行坐标转换  
-        Vector3 pos2 = Camera.main.WorldToScreenPoint(obj.transform.position);
-        Vector3 t = mUICamera.ScreenToWorldPoint(pos2);
-        transform.position = t;
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(obj.transform.position);
+        transform.position = mUICamera.ScreenToWorldPoint(screenPoint);
         transform.rotation = mUICamera.transform.rotation;
     }
 }

@@ -30,12 +30,12 @@ public class SplashUI : MonoBehaviour {
 
 				} else {
 					
-					GlobalVariable.mutliModeVaule=0;
+					GlobalVariable.multiModeValue=0;
 					GameEventHelper.dispatcher.dispatchEvent(new GameEvent("homepage_skip","Carport"),this);
 				}
 				break;
 			case "Multiplayer":
-				GlobalVariable.mutliModeVaule=1;
+				GlobalVariable.multiModeValue=1;
 				GameEventHelper.dispatcher.dispatchEvent(new GameEvent("homepage_skip","Carport"),this);
 				
 				break;
@@ -63,7 +63,7 @@ public class SplashUI : MonoBehaviour {
 				}
 				// This resets on both quick-start paths, so quick start never carries over
 				// multiplayer mode.
-				GlobalVariable.mutliModeVaule=0;
+				GlobalVariable.multiModeValue=0;
 
 				break;
 			case "Setting":

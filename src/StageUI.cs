@@ -26,9 +26,9 @@ public class StageUI : MonoBehaviour
     /// <summary>
     /// Extra horizontal gap for each side card beyond the first one next to the centre.
     /// </summary>
-    private int ponstionX = 50;
-    private int leftStartPonstion = -250;
-    private int rightStartPonstion = 250;
+    private int positionX = 50;
+    private int leftStartPosition = -250;
+    private int rightStartPosition = 250;
     /// <summary>
     /// Lets only one swipe act per drag. A swipe clears it and ResetAnim sets it again 0.4 s later.
     /// </summary>
@@ -62,7 +62,7 @@ public class StageUI : MonoBehaviour
         {
             if (index < tempSceneIndex)
             {
-                stage[index].transform.localPosition = new Vector3(leftStartPonstion - ponstionX * (tempSceneIndex - (index + 1)), 0, 150);
+                stage[index].transform.localPosition = new Vector3(leftStartPosition - positionX * (tempSceneIndex - (index + 1)), 0, 150);
                 stage[index].transform.localRotation = Quaternion.Euler(new Vector3(0, -60, 0));
                 stage[index].transform.localScale = new Vector3(0.8f, 0.8f, 1);
                 // Left cards get deeper as they near the centre and right cards get shallower with
@@ -83,7 +83,7 @@ public class StageUI : MonoBehaviour
             }
             else
             {
-                stage[index].transform.localPosition = new Vector3(rightStartPonstion + ponstionX * ((index - 1) - tempSceneIndex), 0, 150);
+                stage[index].transform.localPosition = new Vector3(rightStartPosition + positionX * ((index - 1) - tempSceneIndex), 0, 150);
                 stage[index].transform.localRotation = Quaternion.Euler(new Vector3(0, 60, 0));
                 stage[index].transform.localScale = new Vector3(0.8f, 0.8f, 1);
                 stage[index].GetComponent<UISprite>().depth = minDepth * (stage.Length - index);
@@ -298,7 +298,7 @@ public class StageUI : MonoBehaviour
         {
             if (index < tempSceneIndex)
             {
-                TweenPosition.Begin(stage[index], 0.5f, new Vector3(leftStartPonstion - ponstionX * (tempSceneIndex - (index + 1)), 0, 150));
+                TweenPosition.Begin(stage[index], 0.5f, new Vector3(leftStartPosition - positionX * (tempSceneIndex - (index + 1)), 0, 150));
                 TweenRotation.Begin(stage[index], 0.5f, Quaternion.Euler(new Vector3(0, -60, 0)));
                 TweenScale.Begin(stage[index], 0.5f, new Vector3(0.8f, 0.8f,1));
                 stage[index].GetComponent<UISprite>().depth = minDepth * (index + 1);
@@ -316,7 +316,7 @@ public class StageUI : MonoBehaviour
             }
             else
             {
-                TweenPosition.Begin(stage[index], 0.5f, new Vector3(rightStartPonstion + ponstionX * ((index - 1) - tempSceneIndex), 0, 150));
+                TweenPosition.Begin(stage[index], 0.5f, new Vector3(rightStartPosition + positionX * ((index - 1) - tempSceneIndex), 0, 150));
                 TweenRotation.Begin(stage[index], 0.5f, Quaternion.Euler(new Vector3(0, 60, 0)));
                 TweenScale.Begin(stage[index], 0.5f, new Vector3(0.8f, 0.8f, 1));
                 stage[index].GetComponent<UISprite>().depth = minDepth * (stage.Length - index);

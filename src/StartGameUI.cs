@@ -11,7 +11,7 @@ public class StartGameUI : MonoBehaviour {
 	private float cdTime = 2f;
 	private int index = 1;
 	private bool isAnim;
-	private bool isAnim1;
+	private bool isAnimOut;
 	private float cameraTime = 4.2f;
 	private bool isStart;
 
@@ -45,10 +45,10 @@ public class StartGameUI : MonoBehaviour {
 				isAnim = true;
 			}
 
-			if (!isAnim1 && cdTime <= 0.3f) {
+			if (!isAnimOut && cdTime <= 0.3f) {
 				TweenScale.Begin (text.gameObject, 0.3f, Vector3.zero).ignoreTimeScale = true;
 				TweenPosition.Begin (text.gameObject, 0.3f, new Vector3 (340, 0, 0)).ignoreTimeScale = true;
-				isAnim1 = true;
+				isAnimOut = true;
 			}
 
 
@@ -59,7 +59,7 @@ public class StartGameUI : MonoBehaviour {
 				if (cdTime < -0.1f) {
 					index--;
 					isAnim = false;
-					isAnim1 = false;
+					isAnimOut = false;
 					cdTime = 1f;
 					if (index == -1) {
 						isStart = false;

@@ -9,33 +9,33 @@ public class HomeTests : GameTest
         Assert.True(Sent("homepage_skip Play from SplashUI"));
         Assert.Equal(GameModel.Newbie, GlobalVariable.currentModel);
 
-        Do("set GlobalVariable.isNewbie False", "set GlobalVariable.mutliModeVaule 1", "click Home/Start");
+        Do("set GlobalVariable.isNewbie False", "set GlobalVariable.multiModeValue 1", "click Home/Start");
         Assert.True(Sent("homepage_skip Carport from SplashUI"));
-        Assert.Equal(0, GlobalVariable.mutliModeVaule);
+        Assert.Equal(0, GlobalVariable.multiModeValue);
     }
 
     [Fact]
     public void MultiplayerGoesToTheGarage()
     {
         Start("click Home/Multiplayer");
-        Assert.Equal(1, GlobalVariable.mutliModeVaule);
+        Assert.Equal(1, GlobalVariable.multiModeValue);
         Assert.True(Sent("homepage_skip Carport from SplashUI"));
     }
 
     [Fact]
     public void QuickStartTakesTheLastCarAndFollowsTheMode()
     {
-        Start("set GlobalVariable.lastCarIndex 2", "set GlobalVariable.mutliModeVaule 1", "set GlobalVariable.currentModel Casual", "click Home/QuickStart");
+        Start("set GlobalVariable.lastCarIndex 2", "set GlobalVariable.multiModeValue 1", "set GlobalVariable.currentModel Casual", "click Home/QuickStart");
         Assert.Equal(2, GlobalVariable.carIndex);
         Assert.True(Sent("show_dialog density from SplashUI"));
         Assert.True(GlobalVariable.isQuickPlayFunny);
         Assert.False(Sent("homepage_skip Play from SplashUI"));
-        Assert.Equal(0, GlobalVariable.mutliModeVaule);
+        Assert.Equal(0, GlobalVariable.multiModeValue);
 
-        Do("set GlobalVariable.isFront True", "set GlobalVariable.mutliModeVaule 1", "set GlobalVariable.currentModel DoubleLine", "click Home/QuickStart");
+        Do("set GlobalVariable.isFront True", "set GlobalVariable.multiModeValue 1", "set GlobalVariable.currentModel DoubleLine", "click Home/QuickStart");
         Assert.False(GlobalVariable.isFront);
         Assert.True(Sent("homepage_skip Play from SplashUI"));
-        Assert.Equal(0, GlobalVariable.mutliModeVaule);
+        Assert.Equal(0, GlobalVariable.multiModeValue);
 
         Do("set GlobalVariable.currentModel Multiplayer", "click Home/QuickStart");
         Assert.True(GlobalVariable.isFront);

@@ -154,7 +154,7 @@ public class RaceTests : GameTest
         Race("wait " + (Constant.GOLD_REFRESH_TIME + 0.1f));
         GameObject gold = Find("Gold");
         Assert.Contains(gold.transform.position.x, new[] { -3, -1, 1, 2.8f });
-        Assert.InRange(gold.transform.position.z - CarControl.currentPostion.z, 290, 300);
+        Assert.InRange(gold.transform.position.z - CarControl.currentPosition.z, 290, 300);
         Assert.False(PlayerLoop.roots.Any(obj => obj.name == "SmallOil" || obj.name == "HpBox" || obj.name == "BigOil"));
         Do("wait " + (Constant.ITEM_REFRESH_TIME - Constant.GOLD_REFRESH_TIME));
         GameObject item = PlayerLoop.roots.Single(obj => obj.name == "SmallOil" || obj.name == "HpBox" || obj.name == "BigOil");
