@@ -77,14 +77,14 @@ public class CarAttrUI : MonoBehaviour {
 		hpBar.value = hpValue  / 1500;
 
 		// Status 0 means locked: the unlock button shows its price, and the icon is dollar when
-		// unlockMoney is 0, gold otherwise.
+		// unlockMoney is Dollar, gold otherwise.
 		if (GlobalVariable.currentCarModel.status == 0) {
 			unlockBtn.SetActive (true);
 			startBtn.SetActive (false);
 			unlockBtn.transform.Find ("MoneyBg").Find ("Label").GetComponent<UILabel> ().text = "x" +CarConfig.carPropertys [GlobalVariable.carIndex].unlockPrice;
-			unlockBtn.transform.Find ("MoneyBg").Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].unlockMoney == 0 ?"get_an_dollar":"get_an_gold";
+			unlockBtn.transform.Find ("MoneyBg").Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].unlockMoney == MoneyType.Dollar ?"get_an_dollar":"get_an_gold";
 			// The watch-an-ad unlock button appears only for the car at index 1.
-			freeGetBtn.SetActive (GlobalVariable.carIndex == 1 ? true : false);
+			freeGetBtn.SetActive (GlobalVariable.carIndex == 1);
 		} else {
 			unlockBtn.SetActive (false);
 			startBtn.SetActive (true);

@@ -8,8 +8,8 @@ public class CarPortAttrLocation : MonoBehaviour {
 	void Start () {
 		// Exactly one of the two objects is active: the Chinese one only when the language is
 		// "Chinese".
-		cnObj.SetActive (Localization.language == "Chinese" ? true : false);
-		enObj.SetActive (Localization.language == "Chinese" ? false : true);
+		cnObj.SetActive (Localization.language == "Chinese");
+		enObj.SetActive (Localization.language != "Chinese");
 	}
 
 	void Update () {

@@ -48,9 +48,8 @@ public class CarUpdateDescArmorUI : MonoBehaviour {
 			max.SetActive (false);
 			updateLv.enabled = true;
 			updateHp.enabled = true;
-			// Cast to int assumes Dollar is the enum's zero value; any other currency gets the
-			// gold icon.
-			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].upGradeHpMoney == 0 ? "get_an_dollar" : "get_an_gold";
+			// Any currency other than Dollar gets the gold icon.
+			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].upGradeHpMoney == MoneyType.Dollar ? "get_an_dollar" : "get_an_gold";
 			upGrade.transform.Find ("Money").GetComponent<UILabel> ().text = "x " + CarConfig.carPropertys [GlobalVariable.carIndex].upGradeHpInc [GlobalVariable.currentCarModel.hpLevel];
 			updateLv.text = (GlobalVariable.currentCarModel.hpLevel + 1) + "";
 			// Bonus is linear in level, e.g. upGradeHp 5 at level 2 shows "+15" for level 3.

@@ -45,7 +45,7 @@ public class CarUpdateDescEngineUI : MonoBehaviour {
 			updateLv.enabled = true;
 			updateAcceleration.enabled = true;
 			updateTopSpeed.enabled = true;
-			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].upGradeEngineMoney == 0 ? "get_an_dollar" : "get_an_gold";
+			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].upGradeEngineMoney == MoneyType.Dollar ? "get_an_dollar" : "get_an_gold";
 			upGrade.transform.Find ("Money").GetComponent<UILabel> ().text = "x " + CarConfig.carPropertys [GlobalVariable.carIndex].upGradeEngineInc [GlobalVariable.currentCarModel.engineLevel];
 			updateLv.text = (GlobalVariable.currentCarModel.engineLevel + 1) + "";
 			// Displayed speed is level times upGradeSpeed times 4, e.g. 2.5 per level at level 3

@@ -55,7 +55,7 @@ public class CarUpdateDescN2oUI : MonoBehaviour {
 			upGrade.SetActive (true);
 			install.SetActive (false);
 			max.SetActive (false);
-			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].upGradeN2oMoney == 0 ? "get_an_dollar" : "get_an_gold";
+			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].upGradeN2oMoney == MoneyType.Dollar ? "get_an_dollar" : "get_an_gold";
 			upGrade.transform.Find ("Money").GetComponent<UILabel> ().text = "x " + CarConfig.carPropertys [GlobalVariable.carIndex].upGradeN2oInc [GlobalVariable.currentCarModel.n2oLevel];
 			updateLv.enabled = true;
 			updateCd.enabled = true;

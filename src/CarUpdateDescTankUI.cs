@@ -43,7 +43,7 @@ public class CarUpdateDescTankUI : MonoBehaviour {
 			max.SetActive (false);
 			updateLv.enabled = true;
 			updateTank.enabled = true;
-			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].upGradeOilMoney== 0 ? "get_an_dollar" : "get_an_gold";
+			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].upGradeOilMoney == MoneyType.Dollar ? "get_an_dollar" : "get_an_gold";
 			upGrade.transform.Find ("Money").GetComponent<UILabel> ().text = "x " + CarConfig.carPropertys [GlobalVariable.carIndex].upGradeOilInc [GlobalVariable.currentCarModel.oilLevel];
 			updateLv.text = (GlobalVariable.currentCarModel.oilLevel + 1) + "";
 			// Tank bonus is linear, e.g. upGradeOil 10 at level 1 shows next "+20".

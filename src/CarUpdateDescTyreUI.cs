@@ -44,7 +44,7 @@ public class CarUpdateDescTyreUI : MonoBehaviour {
 			max.SetActive (false);
 			updateLv.enabled = true;
 			updateBrake.enabled = true;
-			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = (int)CarConfig.carPropertys [GlobalVariable.carIndex].upGradeTyreMoney == 0 ? "get_an_dollar" : "get_an_gold";
+			upGrade.transform.Find ("Icon").GetComponent<UISprite> ().spriteName = CarConfig.carPropertys [GlobalVariable.carIndex].upGradeTyreMoney == MoneyType.Dollar ? "get_an_dollar" : "get_an_gold";
 			upGrade.transform.Find ("Money").GetComponent<UILabel> ().text = "x " + CarConfig.carPropertys [GlobalVariable.carIndex].upGradeTyreInc [GlobalVariable.currentCarModel.tyreLevel];
 			updateLv.text = (GlobalVariable.currentCarModel.tyreLevel + 1) + "";
 			// Braking is scaled by 10 and rounded up, e.g. 0.15 per level at level 2 gives 4.5 and

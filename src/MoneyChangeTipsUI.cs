@@ -37,7 +37,7 @@ public class MoneyChangeTipsUI : MonoBehaviour
         moneyType = (MoneyType)gameEvent.eventParams;
         for (int index = 0; index < animVector.Length; index++)
         {
-            GameObject obj = Instantiate(money) as GameObject;
+            GameObject obj = Instantiate(money);
             obj.transform.parent = transform;
             obj.transform.localPosition = animVector[index];
             obj.GetComponent<TweenPosition>().from = animVector[index];

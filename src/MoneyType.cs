@@ -1,5 +1,5 @@
 /// <summary>
-/// Dollar must stay first: the scripts cast it to int and take 0 as Dollar.
+/// 价格的币种：钱币、金币或看视频免费
 /// </summary>
 public enum MoneyType
 {

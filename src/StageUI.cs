@@ -216,13 +216,13 @@ public class StageUI : MonoBehaviour
         // The persisted unlock key is the SceneStatus name followed by the stage index. A missing
         // key counts as locked.
         bool isUnlock = GameData.GetBool(GameKey.SceneStatus.ToString() + tempSceneIndex, false);
-        unlockBtn.SetActive(isUnlock ? false : true);
+        unlockBtn.SetActive(!isUnlock);
         if (unlockBtn.activeInHierarchy)
         {
             unlockBtn.transform.Find("Icon").GetComponent<UISprite>().spriteName = (SceneConfig.scenePropertys[tempSceneIndex].unLockMoneyType == MoneyType.Dollar) ? "get_an_dollar" : "get_an_gold";
             unlockBtn.transform.Find("Label").GetComponent<UILabel>().text = "x" + SceneConfig.scenePropertys[tempSceneIndex].unLockPrice;
         }
-        playBtn.SetActive(isUnlock ? true : false);
+        playBtn.SetActive(isUnlock);
     }
 
     /// <summary>
