@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class EffectSoundManger : MonoBehaviour
 {
@@ -44,10 +43,6 @@ public class EffectSoundManger : MonoBehaviour
     
     public AudioClip cdSound;
     #endregion
-    /// <summary>
-    /// This dictionary is never read or written in the shown code.
-    /// </summary>
-    static Dictionary<string, int> el;
 
     void OnEnable()
     {
